@@ -11,7 +11,7 @@ using PrintControl;
 using ZedGraph;
 
 namespace FendeNo {
-	public class SoldetraCalorieReportControl : FendeNo.BaseReportConrtol {
+	public class SoldetraCalorieReportControl : BaseReportConrtol {
 		// Parameters
 		private String conn = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=newuser.soldetra";
 		private String measurementSystem = "Metric";
