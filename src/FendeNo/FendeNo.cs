@@ -396,6 +396,7 @@ namespace FendeNo
 			{
 				x = (new XDate(Convert.ToDateTime(dv[i]["fDate"])));
 				y = Convert.ToDouble(dv[i][1]);
+				list.Add(x, y);
 			}
 			LineItem myCurve = myPane.AddCurve("From exercise", list, Color.Blue, SymbolType.Triangle);
 			myCurve.Line.Width = 2.0f;

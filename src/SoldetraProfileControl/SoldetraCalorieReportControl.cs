@@ -666,6 +666,9 @@ namespace FendeNo {
 			if (rProfile["fBodyFatPercentage"].ToString() != "") {
 					percentBodyFat = Convert.ToDouble(rProfile["fBodyFatPercentage"]);
 			}
+			if (rProfile["fGrossWeightKg"].ToString() != "") {
+				totalWeight1 = Convert.ToDouble(rProfile["fGrossWeightKg"]);
+			}
 			Double rWeight = totalWeight1 - ((totalWeight1 * percentBodyFat) / 100);
 			if (rProfile["fProteinPercentage"].ToString() != "" && rProfile["fCarbsPercentage"].ToString() != "" && rProfile["fFatPercentage"].ToString() != "" && lDailyCalories.Text != "") {
 				Double dailyCalories;
