@@ -49,7 +49,7 @@ namespace PrintControl
 			}
 		}
 
-		// Mono's DrawToBitmap draws a control alone: its visible children are drawn in turn, each at its place
+		// Mono's DrawToBitmap draws a control alone: its visible children (an empty label has no size) are drawn in turn, each at its place
 		private static void Draw(Control control, Bitmap page, Point location)
 		{
 			using (Bitmap bitmap = new Bitmap(control.Width, control.Height))
@@ -61,7 +61,7 @@ namespace PrintControl
 			for (int i = control.Controls.Count - 1; i >= 0; i--)
 			{
 				Control child = control.Controls[i];
-				if (child.Visible)
+				if (child.Visible && child.Width > 0 && child.Height > 0)
 				{
 					Draw(child, page, new Point(location.X + child.Left, location.Y + child.Top));
 				}
