@@ -137,11 +137,11 @@ namespace ZedGraph
 	{
 		public string Label;
 		public Color Color;
+		public PointPairList Points = new PointPairList();
 	}
 
 	public class LineItem : CurveItem
 	{
-		public PointPairList Points;
 		public Line Line = new Line();
 		public Symbol Symbol = new Symbol();
 	}

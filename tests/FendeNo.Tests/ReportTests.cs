@@ -52,7 +52,7 @@ namespace FendeNo.Tests
 		// The points of a chart's curve, in date order, as (day from the report date, value)
 		private static List<string> Points(Control report, string chart, int curve)
 		{
-			List<PointPair> points = new List<PointPair>(((LineItem)Curves(report, chart)[curve]).Points);
+			List<PointPair> points = new List<PointPair>(Curves(report, chart)[curve].Points);
 			points.Sort((a, b) => a.X.CompareTo(b.X));
 			return points.ConvertAll(p => (DateTime.FromOADate(p.X) - ReportDatabase.ReportDate).Days + ":" + Math.Round(p.Y, 2));
 		}
