@@ -160,7 +160,6 @@ namespace ZedGraph
 
 	public class GraphPane
 	{
-		public RectangleF Rect;
 		public string Title;
 		public Axis XAxis = new Axis();
 		public Axis YAxis = new Axis();
@@ -169,9 +168,9 @@ namespace ZedGraph
 		public Legend Legend = new Legend();
 		public List<CurveItem> CurveList = new List<CurveItem>();
 
+		// The control draws the pane over its whole client area, whatever rectangle it was made with
 		public GraphPane(RectangleF rect, string title, string xTitle, string yTitle)
 		{
-			Rect = rect;
 			Title = title;
 			XAxis.Title = xTitle;
 			YAxis.Title = yTitle;
@@ -224,7 +223,6 @@ namespace ZedGraph
 
 		public void Draw(Graphics g, RectangleF rect)
 		{
-			Rect = rect;
 			float scale = Math.Max(rect.Width / 576f, 0.3f);
 			g.SmoothingMode = SmoothingMode.AntiAlias;
 			g.FillRectangle(Brushes.White, rect);
