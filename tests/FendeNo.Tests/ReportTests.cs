@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Reflection;
 using System.Windows.Forms;
-using PrintControl;
 using Xunit;
 using ZedGraph;
 
