@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace ZedGraph
@@ -193,15 +194,7 @@ namespace ZedGraph
 
 		private List<LineItem> Lines()
 		{
-			List<LineItem> lines = new List<LineItem>();
-			foreach (CurveItem curve in CurveList)
-			{
-				if (curve is LineItem)
-				{
-					lines.Add((LineItem)curve);
-				}
-			}
-			return lines;
+			return CurveList.OfType<LineItem>().ToList();
 		}
 
 		// Scales the axes to the points of the curves
