@@ -138,9 +138,9 @@ namespace FendeNo
 
 		private void initialiseReport()
 		{
-			string sDay = mtbDate.Text.Substring(0, 2);
-			string sMonth = mtbDate.Text.Substring(3, 2);
-			string sYear = mtbDate.Text.Substring(6);
+			string sDay = mtbDate.Text.Substring(0, 2).Trim();
+			string sMonth = mtbDate.Text.Substring(3, 2).Trim();
+			string sYear = mtbDate.Text.Substring(6).Trim();
 			if (sDay == "" || sMonth == "" || sYear == "")
 			{
 				System.Windows.Forms.MessageBox.Show("Please enter report date", "Error", System.Windows.Forms.MessageBoxButtons.OK,
@@ -164,6 +164,7 @@ namespace FendeNo
 			{
 				System.Windows.Forms.MessageBox.Show("Please enter report date properly in day/month/year format", "Error",
 					System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+				return;
 			}
 			refreshDTProfile();
 			if (dtProfile.Rows.Count == 0)
@@ -324,6 +325,10 @@ namespace FendeNo
 			dv.Sort = "fDate ASC";
 			for (int i = 0; i < dv.Count; i++)
 			{
+				if (dv[i]["fGrossWeightKg"].ToString() == "")
+				{
+					continue;
+				}
 				x = (new XDate(Convert.ToDateTime(dv[i]["fDate"])));
 				double weight;
 				if (measurementSystem == "Metric")

@@ -74,8 +74,14 @@ namespace FendeNo.Tests
 				}
 			};
 			timer.Start();
-			action();
-			timer.Dispose();
+			try
+			{
+				action();
+			}
+			finally
+			{
+				timer.Dispose();
+			}
 			return modal;
 		}
 
@@ -127,6 +133,8 @@ namespace FendeNo.Tests
 		{
 			db.Dispose();
 			db = new ReportDatabase(measurementSystem);
+			// A profile row in the range with no weight recorded gives no point on the weight chart
+			db.Execute("INSERT INTO ProfileTable (fDate, fUserName) VALUES (@p0, 'Anna')", ReportDatabase.Day(-5));
 			FendeNo report = Show(new FendeNo(db.Conn, ReportDatabase.ReportDate));
 
 			Assert.Equal("Anna", Text(report, "lUserName"));
@@ -171,6 +179,7 @@ namespace FendeNo.Tests
 
 		[Theory]
 		[InlineData("", "Please enter report date")]
+		[InlineData("15/  /2026", "Please enter report date")]
 		[InlineData("45/13/2026", "Please enter report date properly in day/month/year format")]
 		[InlineData("31/02/2026", "Please enter report date properly in day/month/year format")]
 		public void GeneralReportRefusesWrongDate(string date, string message)
