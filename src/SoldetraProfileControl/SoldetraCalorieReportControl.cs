@@ -661,7 +661,7 @@ namespace FendeNo {
 			Double percentBodyFat = 0;
 			if (rProfile["fDailyCalories"].ToString() != "") {
 				Double dailyCalories = Convert.ToDouble(rProfile["fDailyCalories"]);
-				lDailyCalories.Text = (dailyCalories*4).ToString("N", nfi1);
+				lDailyCalories.Text = dailyCalories.ToString("N", nfi1);
 				}
 			if (rProfile["fBodyFatPercentage"].ToString() != "") {
 					percentBodyFat = Convert.ToDouble(rProfile["fBodyFatPercentage"]);

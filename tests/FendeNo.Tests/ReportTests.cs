@@ -214,14 +214,13 @@ namespace FendeNo.Tests
 		{
 			SoldetraCalorieReportControl report = Show(new SoldetraCalorieReportControl(db.Conn, ReportDatabase.ReportDate));
 
-			double dailyCalories = double.Parse(Text(report, "lDailyCalories"));
-			Assert.True(dailyCalories > 0);
-			int protein = (int)(dailyCalories * 30 / 400);
-			Assert.Equal(protein.ToString(), Text(report, "lProtein"));
-			Assert.Equal(((int)(dailyCalories * 50 / 400)).ToString(), Text(report, "lCarb"));
-			Assert.Equal(((int)(dailyCalories * 20 / 900)).ToString(), Text(report, "lFat"));
+			// The profile's 2000 calories a day: 30% protein, 50% carbs, 20% fat
+			Assert.Equal("2000.0", Text(report, "lDailyCalories"));
+			Assert.Equal("150", Text(report, "lProtein"));
+			Assert.Equal("250", Text(report, "lCarb"));
+			Assert.Equal("44", Text(report, "lFat"));
 			// Lean mass of the latest profile: 74 kg less 19% fat
-			Assert.Equal((protein / (74 * 0.81 * 2.20462155342102)).ToString("0.0"), Text(report, "lProteinPerLeanWeight"));
+			Assert.Equal((150 / (74 * 0.81 * 2.20462155342102)).ToString("0.0"), Text(report, "lProteinPerLeanWeight"));
 			// The 31 days of March up to the date
 			Assert.Equal(new[] { "-30:1600", "-2:1800", "-1:2000" }, Points(report, "zgcDailyCalories", 0));
 			Assert.Equal(new[] { "-30:360", "-2:540", "-1:540" }, Points(report, "zgcCaloriesFromFat", 0));
