@@ -40,6 +40,10 @@ namespace ReportViewer
 		{
 			report.Dock = DockStyle.Fill;
 			report.UpdateControl += Report_UpdateControl;
+			if (window.Controls.Count > 0)
+			{
+				window.Controls[0].Dispose();
+			}
 			window.Controls.Clear();
 			window.Controls.Add(report);
 		}
