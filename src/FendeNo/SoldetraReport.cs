@@ -1,12 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using System.Data.OleDb;
-
-
-using ZedGraph;   // Add a reference to the ZedGraph library
-
-// Add a reference to the ZedGraph library
 namespace FendeNo
 {
 	public enum SwReport { general, calorie, physique};
