@@ -315,7 +315,7 @@ namespace FendeNo
 			OleDbConnection cnn = new OleDbConnection(conn);
 			OleDbCommand cmd1 = new OleDbCommand(sql1, cnn);
 			TimeSpan ts = new TimeSpan(int.Parse(tbDays.Text), 0, 0, 0);
-			DateTime date0 = Convert.ToDateTime(date - ts);
+			DateTime date0 = date - ts;
 			cmd1.Parameters.Add("@Date1", OleDbType.Date).Value = date0;
 			cmd1.Parameters.Add("@Date2", OleDbType.Date).Value = date;
 			OleDbDataAdapter adapter = new OleDbDataAdapter(cmd1);
@@ -329,7 +329,7 @@ namespace FendeNo
 				{
 					continue;
 				}
-				x = (new XDate(Convert.ToDateTime(dv[i]["fDate"])));
+				x = new XDate(Convert.ToDateTime(dv[i]["fDate"]));
 				double weight;
 				if (measurementSystem == "Metric")
 				{
@@ -390,7 +390,7 @@ namespace FendeNo
 			OleDbConnection cnn = new OleDbConnection(conn);
 			OleDbCommand cmd = new OleDbCommand(sql, cnn);
 			TimeSpan ts = new TimeSpan(int.Parse(tbDays.Text), 0, 0, 0);
-			DateTime date0 = Convert.ToDateTime(date - ts);
+			DateTime date0 = date - ts;
 			cmd.Parameters.Add("@Date1", OleDbType.Date).Value = date0;
 			cmd.Parameters.Add("@Date2", OleDbType.Date).Value = date;
 			OleDbDataAdapter adapter = new OleDbDataAdapter(cmd);
@@ -399,7 +399,7 @@ namespace FendeNo
 			DataView dv = new DataView(dt);
 			for (int i = 0; i < dv.Count; i++)
 			{
-				x = (new XDate(Convert.ToDateTime(dv[i]["fDate"])));
+				x = new XDate(Convert.ToDateTime(dv[i]["fDate"]));
 				y = Convert.ToDouble(dv[i][1]);
 				list.Add(x, y);
 			}
@@ -434,7 +434,7 @@ namespace FendeNo
 			OleDbConnection cnn = new OleDbConnection(conn);
 			OleDbCommand cmd = new OleDbCommand(sql, cnn);
 			TimeSpan ts = new TimeSpan(int.Parse(tbDays.Text), 0, 0, 0);
-			DateTime date0 = Convert.ToDateTime(date - ts);
+			DateTime date0 = date - ts;
 			cmd.Parameters.Add("@Date1", OleDbType.Date).Value = date0;
 			cmd.Parameters.Add("@Date2", OleDbType.Date).Value = date;
 			OleDbDataAdapter adapter = new OleDbDataAdapter(cmd);
@@ -444,7 +444,7 @@ namespace FendeNo
 			dv.Sort = "fDate ASC";
 			for (int i = 0; i < dv.Count; i++)
 			{
-				x = (new XDate(Convert.ToDateTime(dv[i]["fDate"])));
+				x = new XDate(Convert.ToDateTime(dv[i]["fDate"]));
 				y = Convert.ToDouble(dv[i][1]);
 				list.Add(x, y);
 			}
@@ -480,7 +480,7 @@ namespace FendeNo
 			OleDbConnection cnn = new OleDbConnection(conn);
 			OleDbCommand cmd = new OleDbCommand(sql, cnn);
 			TimeSpan ts = new TimeSpan(int.Parse(tbDays.Text), 0, 0, 0);
-			DateTime date0 = Convert.ToDateTime(date - ts);
+			DateTime date0 = date - ts;
 			cmd.Parameters.Add("@Date1", OleDbType.Date).Value = date0;
 			cmd.Parameters.Add("@Date2", OleDbType.Date).Value = date;
 			OleDbDataAdapter adapter = new OleDbDataAdapter(cmd);
@@ -496,7 +496,7 @@ namespace FendeNo
 				if (dv[i]["fHipCm"].ToString() != "" && dv[i]["fWaistCm"].ToString() != "" && dv[i]["fBMI"].ToString() != ""
 				    && dv[i]["fBodyfatCaliperAboveHipMm"].ToString() != "")
 				{
-					x = (new XDate(Convert.ToDateTime(dv[i]["fDate"])));
+					x = new XDate(Convert.ToDateTime(dv[i]["fDate"]));
 					if (dv[i]["fSex"].ToString() == "Male")
 					{
 						double waist = Convert.ToDouble(dv[i]["fWaistCm"]);
@@ -596,7 +596,7 @@ namespace FendeNo
 			OleDbConnection cnn = new OleDbConnection(conn);
 			OleDbCommand cmd = new OleDbCommand(sql, cnn);
 			TimeSpan ts = new TimeSpan(int.Parse(tbDays.Text), 0, 0, 0);
-			DateTime date0 = Convert.ToDateTime(date - ts);
+			DateTime date0 = date - ts;
 			cmd.Parameters.Add("@Date1", OleDbType.Date).Value = date0;
 			cmd.Parameters.Add("@Date2", OleDbType.Date).Value = date;
 			OleDbDataAdapter adapter = new OleDbDataAdapter(cmd);

@@ -635,7 +635,7 @@ namespace FendeNo {
 		#region Char Check
 		private void tbInt_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {
 			allowedCharEntered = false;
-			if (((int)e.KeyCode >= 48 && (int)e.KeyCode <= 57) || ((int)e.KeyCode >= 96 && (int)e.KeyCode <= 105) || e.KeyCode == Keys.Back) {
+			if ((e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9) || (e.KeyCode >= Keys.NumPad0 && e.KeyCode <= Keys.NumPad9) || e.KeyCode == Keys.Back) {
 				allowedCharEntered = true;
 			}
 		}
@@ -743,7 +743,7 @@ namespace FendeNo {
 			OleDbConnection strconn = new OleDbConnection(conn);
             OleDbCommand myCommand = new OleDbCommand(sql, strconn);
 			TimeSpan ts = new TimeSpan(int.Parse(tbDays), 0, 0, 0);
-			DateTime newDate = Convert.ToDateTime(date - ts);
+			DateTime newDate = date - ts;
 			myCommand.Parameters.Add("@Date1", OleDbType.Date).Value = newDate;
 			myCommand.Parameters.Add("@Date2", OleDbType.Date).Value = date;
             OleDbDataAdapter adapter = new OleDbDataAdapter(myCommand);
@@ -752,7 +752,7 @@ namespace FendeNo {
 			DataView dv = new DataView(dt);
 			dv.Sort = "fDate ASC";
 			for (int row = 0; row < dv.Count; row++) {
-				double x1 = (double)new XDate(Convert.ToDateTime(dv[row]["fDate"]));
+				double x1 = new XDate(Convert.ToDateTime(dv[row]["fDate"]));
 				double y1 = Convert.ToDouble(dv[row][1]);
 				list1.Add(x1, y1);
 			}
@@ -799,7 +799,7 @@ namespace FendeNo {
 			OleDbConnection strconn = new OleDbConnection(conn);
             OleDbCommand myCommand = new OleDbCommand(sql, strconn);
 			TimeSpan ts = new TimeSpan(int.Parse(tbDays), 0, 0, 0);
-			DateTime newDate = Convert.ToDateTime(date - ts);
+			DateTime newDate = date - ts;
 			myCommand.Parameters.Add("@Date1", OleDbType.Date).Value = newDate;
 			myCommand.Parameters.Add("@Date2", OleDbType.Date).Value = date;
             OleDbDataAdapter adapter = new OleDbDataAdapter(myCommand);
@@ -808,7 +808,7 @@ namespace FendeNo {
 			DataView dv = new DataView(dt);
 			dv.Sort = "fDate ASC";
 			for (int row = 0; row < dv.Count; row++) {
-				double x1 = (double)new XDate(Convert.ToDateTime(dv[row]["fDate"]));
+				double x1 = new XDate(Convert.ToDateTime(dv[row]["fDate"]));
 				double y1 = Convert.ToDouble(dv[row][4])*9;
 				list1.Add(x1, y1);
 			}
@@ -854,7 +854,7 @@ namespace FendeNo {
 			OleDbConnection strconn = new OleDbConnection(conn);
             OleDbCommand myCommand = new OleDbCommand(sql, strconn);
 			TimeSpan ts = new TimeSpan(int.Parse(tbDays), 0, 0, 0);
-			DateTime newDate = Convert.ToDateTime(date - ts);
+			DateTime newDate = date - ts;
 			myCommand.Parameters.Add("@Date1", OleDbType.Date).Value = newDate;
 			myCommand.Parameters.Add("@Date2", OleDbType.Date).Value = date;
             OleDbDataAdapter adapter = new OleDbDataAdapter(myCommand);
@@ -864,7 +864,7 @@ namespace FendeNo {
 			dv.Sort = "fDate ASC";
 			//Carbs
 			for (int row = 0; row < dv.Count; row++) {
-				double x1 = (double)new XDate(Convert.ToDateTime(dv[row]["fDate"]));
+				double x1 = new XDate(Convert.ToDateTime(dv[row]["fDate"]));
 				double y1 = Convert.ToDouble(dv[row][2])*4;
 				list1.Add(x1, y1);
 			}
@@ -909,7 +909,7 @@ namespace FendeNo {
 			OleDbConnection strconn = new OleDbConnection(conn);
             OleDbCommand myCommand = new OleDbCommand(sql, strconn);
 			TimeSpan ts = new TimeSpan(int.Parse(tbDays), 0, 0, 0);
-			DateTime newDate = Convert.ToDateTime(date - ts);
+			DateTime newDate = date - ts;
 			myCommand.Parameters.Add("@Date1", OleDbType.Date).Value = newDate;
 			myCommand.Parameters.Add("@Date2", OleDbType.Date).Value = date;
             OleDbDataAdapter adapter = new OleDbDataAdapter(myCommand);
@@ -919,7 +919,7 @@ namespace FendeNo {
 			dv.Sort = "fDate ASC";
 			//Protein
 			for (int row = 0; row < dv.Count; row++) {
-				double x1 = (double)new XDate(Convert.ToDateTime(dv[row]["fDate"]));
+				double x1 = new XDate(Convert.ToDateTime(dv[row]["fDate"]));
 				double y1 = Convert.ToDouble(dv[row][3])*4;
 				list1.Add(x1, y1);
 			}
