@@ -92,23 +92,21 @@ namespace FendeNo
 			}
 			double width = gbReport.Size.Width;
 			double height = gbReport.Size.Height;
-			double graphWidth = gbReport.Size.Width;
-			double graphHeight = gbReport.Size.Height;
 			zgcWeights.Location = new System.Drawing.Point((int)(width * 0.00749), (int)(height * 0.0426));
-			zgcWeights.Size = new System.Drawing.Size((int)(graphWidth * 0.35955), (int)(graphHeight * 0.468609));
+			zgcWeights.Size = new System.Drawing.Size((int)(width * 0.35955), (int)(height * 0.468609));
 			zgcCalories.Location = new System.Drawing.Point((int)(width * 0.00749), (int)(height * 0.520179));
-			zgcCalories.Size = new System.Drawing.Size((int)(graphWidth * 0.35955), (int)(graphHeight * 0.468609));
+			zgcCalories.Size = new System.Drawing.Size((int)(width * 0.35955), (int)(height * 0.468609));
 			zgcExercises.Location = new System.Drawing.Point((int)(width * 0.632958), (int)(height * 0.0426));
-			zgcExercises.Size = new System.Drawing.Size((int)(graphWidth * 0.35955), (int)(graphHeight * 0.468609));
+			zgcExercises.Size = new System.Drawing.Size((int)(width * 0.35955), (int)(height * 0.468609));
 			zgcBBI.Location = new System.Drawing.Point((int)(width * 0.632958), (int)(height * 0.520179));
-			zgcBBI.Size = new System.Drawing.Size((int)(graphWidth * 0.35955), (int)(graphHeight * 0.468609));
+			zgcBBI.Size = new System.Drawing.Size((int)(width * 0.35955), (int)(height * 0.468609));
 			pbPhoto.Location = new System.Drawing.Point((int)(width * 0.368289), (int)(height * 0.020179));
-			pbPhoto.Size = new System.Drawing.Size((int)(graphWidth * 0.263420), (int)(graphHeight * 0.286995));
+			pbPhoto.Size = new System.Drawing.Size((int)(width * 0.263420), (int)(height * 0.286995));
 			zgcPieCalories.Location = new System.Drawing.Point((int)(width * 0.368289), (int)(height * 0.307174));
-			zgcPieCalories.Size = new System.Drawing.Size((int)(graphWidth * 0.263420), (int)(graphHeight * 0.322869));
+			zgcPieCalories.Size = new System.Drawing.Size((int)(width * 0.263420), (int)(height * 0.322869));
 
 			panelUserInfo.Location = new System.Drawing.Point((int)(width * 0.368289), (int)(height * 0.632286));
-			panelUserInfo.Size = new System.Drawing.Size((int)(graphWidth * 0.263420), (int)(graphHeight * 0.363228));
+			panelUserInfo.Size = new System.Drawing.Size((int)(width * 0.263420), (int)(height * 0.363228));
 		}
 
 		private void FendeNo_Load(object sender, System.EventArgs e)
@@ -604,7 +602,6 @@ namespace FendeNo
 			adapter.Fill(dt);
 			if (dt.Rows[0][0].ToString() != "")
 			{
-				double avgCalories = Convert.ToDouble(dt.Rows[0][0]);
 				myPane.Title = "Food Group Average";
 			}
 			if (dt.Rows[0][1].ToString() != "")

@@ -615,16 +615,14 @@ namespace FendeNo {
 
 			double gbWidth = gbReport.Size.Width;
 			double gbHeight = gbReport.Size.Height;
-			double p0Width = gbReport.Size.Width;
-			double p0Height = gbReport.Size.Height;
 			zgcDailyCalories.Location = new Point((int)(gbWidth * 0.00749), (int)(gbHeight * 0.0426));
-			zgcDailyCalories.Size = new Size((int)(p0Width * 0.35955), (int)(p0Height * 0.468609));
+			zgcDailyCalories.Size = new Size((int)(gbWidth * 0.35955), (int)(gbHeight * 0.468609));
 			zgcCaloriesFromFat.Location = new Point((int)(gbWidth * 0.00749), (int)(gbHeight * 0.520179));
-			zgcCaloriesFromFat.Size = new Size((int)(p0Width * 0.35955), (int)(p0Height * 0.468609));
+			zgcCaloriesFromFat.Size = new Size((int)(gbWidth * 0.35955), (int)(gbHeight * 0.468609));
 			zgcCaloriesFromCarbs.Location = new Point((int)(gbWidth * 0.632958), (int)(gbHeight * 0.0426));
-			zgcCaloriesFromCarbs.Size = new Size((int)(p0Width * 0.35955), (int)(p0Height * 0.468609));
+			zgcCaloriesFromCarbs.Size = new Size((int)(gbWidth * 0.35955), (int)(gbHeight * 0.468609));
 			zgcCaloriesFromProtein.Location = new Point((int)(gbWidth * 0.632958), (int)(gbHeight * 0.520179));
-			zgcCaloriesFromProtein.Size = new Size((int)(p0Width * 0.35955), (int)(p0Height * 0.468609));
+			zgcCaloriesFromProtein.Size = new Size((int)(gbWidth * 0.35955), (int)(gbHeight * 0.468609));
 		}
 
 		// Form_Load
@@ -655,7 +653,6 @@ namespace FendeNo {
 			if (dtProfile.Rows.Count == 0) return;
 
 			DataRow rProfile = dtProfile.Rows[0];
-			measurementSystem = rProfile["fMeasurementSystem"].ToString();
 			measurementSystem = rProfile["fMeasurementSystem"].ToString();
 			Double totalWeight1 = 0;
 			Double percentBodyFat = 0;
