@@ -55,7 +55,7 @@ namespace FendeNo {
 		NumberFormatInfo nfi0 = new NumberFormatInfo();
 		NumberFormatInfo nfi1 = new NumberFormatInfo();
 		NumberFormatInfo nf = NumberFormatInfo.CurrentInfo;
-		string tbDays;
+		string countDays;
 		string separator = String.Empty;
 		bool allowedCharEntered;
 		public static DateTime selectedDate = DateTime.Now;
@@ -593,11 +593,11 @@ namespace FendeNo {
 		private void contructor() {
 			// Properties and event handlers
 			separator = nf.CurrencyDecimalSeparator;
-			this.Load += new EventHandler(FendeNo_Load);
+			this.Load += new EventHandler(SoldetraCalorieReportControl_Load);
 			gbReport.Resize += new System.EventHandler(this.gbReport_Resize);
 
 			// Profile
-			tbDays = DateTime.DaysInMonth(date.Year, date.Month).ToString();
+			countDays = DateTime.DaysInMonth(date.Year, date.Month).ToString();
 
 			// Properties
 			nfi0.NumberDecimalSeparator = ".";
@@ -626,7 +626,7 @@ namespace FendeNo {
 		}
 
 		// Form_Load
-		private void FendeNo_Load(object sender, System.EventArgs e) {
+		private void SoldetraCalorieReportControl_Load(object sender, System.EventArgs e) {
 			initialiseReport();
 		}
 
@@ -654,7 +654,7 @@ namespace FendeNo {
 
 			DataRow rProfile = dtProfile.Rows[0];
 			measurementSystem = rProfile["fMeasurementSystem"].ToString();
-			Double totalWeight1 = 0;
+			Double totalWeight = 0;
 			Double percentBodyFat = 0;
 			if (rProfile["fDailyCalories"].ToString() != "") {
 				Double dailyCalories = Convert.ToDouble(rProfile["fDailyCalories"]);
@@ -664,9 +664,9 @@ namespace FendeNo {
 					percentBodyFat = Convert.ToDouble(rProfile["fBodyFatPercentage"]);
 			}
 			if (rProfile["fGrossWeightKg"].ToString() != "") {
-				totalWeight1 = Convert.ToDouble(rProfile["fGrossWeightKg"]);
+				totalWeight = Convert.ToDouble(rProfile["fGrossWeightKg"]);
 			}
-			Double rWeight = totalWeight1 - ((totalWeight1 * percentBodyFat) / 100);
+			Double leanWeight = totalWeight - ((totalWeight * percentBodyFat) / 100);
 			if (rProfile["fProteinPercentage"].ToString() != "" && rProfile["fCarbsPercentage"].ToString() != "" && rProfile["fFatPercentage"].ToString() != "" && lDailyCalories.Text != "") {
 				Double dailyCalories;
                 if (lDailyCalories.Text.IndexOf('.') != -1)
@@ -682,10 +682,10 @@ namespace FendeNo {
 				lCarb.Text = txtIntCarbs.ToString();
 				lFat.Text = txtIntFat.ToString();
 			}
-			if (rWeight != 0 && lProtein.Text != "") {
-				double a1 = Double.Parse(lProtein.Text);
-				Double a = a1 / (rWeight * 2.20462155342102);
-				lProteinPerLeanWeight.Text = a.ToString("N", nfi1);
+			if (leanWeight != 0 && lProtein.Text != "") {
+				double protein = Double.Parse(lProtein.Text);
+				Double proteinPerLb = protein / (leanWeight * 2.20462155342102);
+				lProteinPerLeanWeight.Text = proteinPerLb.ToString("N", nfi1);
 			}
             CreateGraphDilayCalories();
             CreateGraphCaloriesFromFat();
@@ -693,24 +693,24 @@ namespace FendeNo {
             CreateGraphCaloriesFromProtein();
 		}
 
-		// refreshDTProfileDTProfile
+		// refreshDTProfile
 		private void refreshDTProfile() {
 			dtProfile.Reset();
 			//define the last row
 			String sql = "SELECT MAX(fDate) FROM ProfileTable WHERE [fDate] <= @Date";
-			OleDbConnection conn1 = new OleDbConnection(conn);
-			OleDbCommand cmd = new OleDbCommand(sql, conn1);
+			OleDbConnection connection = new OleDbConnection(conn);
+			OleDbCommand cmd = new OleDbCommand(sql, connection);
 			cmd.Parameters.Add("@Date", OleDbType.Date).Value = date;
-			conn1.Open();
+			connection.Open();
 			DateTime maxDateFromProfileTable = new DateTime();
 			try {
 				maxDateFromProfileTable = (DateTime)cmd.ExecuteScalar();
 			} catch {
 			} finally {
-				conn1.Close();
+				connection.Close();
 			}
 			sql = "SELECT * FROM ProfileTable WHERE [fDate] = @Date";
-			OleDbCommand cmd1 = new OleDbCommand(sql, conn1);
+			OleDbCommand cmd1 = new OleDbCommand(sql, connection);
 			cmd1.Parameters.Add("@Date", OleDbType.Date).Value = maxDateFromProfileTable;
 			OleDbDataAdapter adapter1 = new OleDbDataAdapter(cmd1);
 			adapter1.Fill(dtProfile);
@@ -737,9 +737,9 @@ namespace FendeNo {
             String sql = "SELECT fDate, SUM(fCalories), SUM(fTotalCarbohydrates), SUM(fProtein), SUM(fTotalFat) " +
 						 "FROM NutritionTable " +
                          "WHERE [fDate] > @Date1 AND [fDate] <= @Date2 GROUP BY [fDate]";
-			OleDbConnection strconn = new OleDbConnection(conn);
-            OleDbCommand myCommand = new OleDbCommand(sql, strconn);
-			TimeSpan ts = new TimeSpan(int.Parse(tbDays), 0, 0, 0);
+			OleDbConnection connection = new OleDbConnection(conn);
+            OleDbCommand myCommand = new OleDbCommand(sql, connection);
+			TimeSpan ts = new TimeSpan(int.Parse(countDays), 0, 0, 0);
 			DateTime newDate = date - ts;
 			myCommand.Parameters.Add("@Date1", OleDbType.Date).Value = newDate;
 			myCommand.Parameters.Add("@Date2", OleDbType.Date).Value = date;
@@ -793,9 +793,9 @@ namespace FendeNo {
             String sql = "SELECT fDate, SUM(fCalories), SUM(fTotalCarbohydrates), SUM(fProtein), SUM(fTotalFat) " +
 						 "FROM NutritionTable " +
                          "WHERE [fDate] > @Date1 AND [fDate] <= @Date2 GROUP BY [fDate]";
-			OleDbConnection strconn = new OleDbConnection(conn);
-            OleDbCommand myCommand = new OleDbCommand(sql, strconn);
-			TimeSpan ts = new TimeSpan(int.Parse(tbDays), 0, 0, 0);
+			OleDbConnection connection = new OleDbConnection(conn);
+            OleDbCommand myCommand = new OleDbCommand(sql, connection);
+			TimeSpan ts = new TimeSpan(int.Parse(countDays), 0, 0, 0);
 			DateTime newDate = date - ts;
 			myCommand.Parameters.Add("@Date1", OleDbType.Date).Value = newDate;
 			myCommand.Parameters.Add("@Date2", OleDbType.Date).Value = date;
@@ -848,9 +848,9 @@ namespace FendeNo {
             String sql = "SELECT fDate, SUM(fCalories), SUM(fTotalCarbohydrates), SUM(fProtein), SUM(fTotalFat) " +
 						 "FROM NutritionTable " +
                          "WHERE [fDate] > @Date1 AND [fDate] <= @Date2 GROUP BY [fDate]";
-			OleDbConnection strconn = new OleDbConnection(conn);
-            OleDbCommand myCommand = new OleDbCommand(sql, strconn);
-			TimeSpan ts = new TimeSpan(int.Parse(tbDays), 0, 0, 0);
+			OleDbConnection connection = new OleDbConnection(conn);
+            OleDbCommand myCommand = new OleDbCommand(sql, connection);
+			TimeSpan ts = new TimeSpan(int.Parse(countDays), 0, 0, 0);
 			DateTime newDate = date - ts;
 			myCommand.Parameters.Add("@Date1", OleDbType.Date).Value = newDate;
 			myCommand.Parameters.Add("@Date2", OleDbType.Date).Value = date;
@@ -903,9 +903,9 @@ namespace FendeNo {
             String sql = "SELECT fDate, SUM(fCalories), SUM(fTotalCarbohydrates), SUM(fProtein), SUM(fTotalFat) " +
 						 "FROM NutritionTable " +
                          "WHERE [fDate] > @Date1 AND [fDate] <= @Date2 GROUP BY [fDate]";
-			OleDbConnection strconn = new OleDbConnection(conn);
-            OleDbCommand myCommand = new OleDbCommand(sql, strconn);
-			TimeSpan ts = new TimeSpan(int.Parse(tbDays), 0, 0, 0);
+			OleDbConnection connection = new OleDbConnection(conn);
+            OleDbCommand myCommand = new OleDbCommand(sql, connection);
+			TimeSpan ts = new TimeSpan(int.Parse(countDays), 0, 0, 0);
 			DateTime newDate = date - ts;
 			myCommand.Parameters.Add("@Date1", OleDbType.Date).Value = newDate;
 			myCommand.Parameters.Add("@Date2", OleDbType.Date).Value = date;
@@ -977,7 +977,7 @@ namespace FendeNo {
 		   dateProfile = dateProfile.AddMonths(-countMonth);   
 	      TimeSpan days ;  
 		     days=date-dateProfile;  
-		     tbDays = days.Days.ToString();
+		     countDays = days.Days.ToString();
 		     initialiseReport();
 		}
 		private void button2_Click(object sender, System.EventArgs e) {
